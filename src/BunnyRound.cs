@@ -1,4 +1,5 @@
 using UnityEngine;
+using Renvilia;
 
 public class BunnyRound : Renvilia.BaseInstance<BunnyRound>
 {

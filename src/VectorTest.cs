@@ -1,4 +1,5 @@
 using UnityEngine;
+using Renvilia;
 
 public class VectorTest : MonoBehaviour
 {

@@ -56,8 +56,10 @@ namespace Renvilia
 					}
 				}
 
+				// A waiting callback runs once as the effect ends.
 				if(false == alive)
 				{
+					ActiveCallback();
 					Object.Destroy(gameObject);
 				}
 			}

@@ -88,7 +88,7 @@ namespace Renvilia
 				{
 					Block block = bm.GetBlock(x,y);
 					// Blocks already merged away this turn are skipped.
-					if(null == block || eBlockState.NOMAL != block.State)
+					if(null == block || eBlockState.NONE != block.State)
 						continue;
 					
 					int newX = x-1;
@@ -104,7 +104,7 @@ namespace Renvilia
 							
 							// A slot holding a merge result, a different type, or a block at the
 							// goal type stops this block one slot short.
-							if(eBlockState.NOMAL != target.State)
+							if(eBlockState.NONE != target.State)
 							{
 								++ newX;break;
 							}
@@ -170,7 +170,7 @@ namespace Renvilia
 				for(int y=size-1; y>=0; --y)
 				{
 					Block block = bm.GetBlock(x,y);
-					if(null == block || eBlockState.NOMAL != block.State)
+					if(null == block || eBlockState.NONE != block.State)
 						continue;
 					
 					int newY = y+1;
@@ -182,7 +182,7 @@ namespace Renvilia
 							if(null == target)
 								continue;
 							
-							if(eBlockState.NOMAL != target.State)
+							if(eBlockState.NONE != target.State)
 							{
 								-- newY;break;
 							}
@@ -242,7 +242,7 @@ namespace Renvilia
 				for(int x=size-1; x>=0; --x)
 				{
 					Block block = bm.GetBlock(x,y);
-					if(null == block || eBlockState.NOMAL != block.State)
+					if(null == block || eBlockState.NONE != block.State)
 						continue;
 					
 					int newX = x+1;
@@ -255,7 +255,7 @@ namespace Renvilia
 							if(null == target)
 								continue;
 							
-							if(eBlockState.NOMAL != target.State)
+							if(eBlockState.NONE != target.State)
 							{
 								-- newX;break;
 							}
@@ -315,7 +315,7 @@ namespace Renvilia
 				{
 					
 					Block block = bm.GetBlock(x,y);
-					if(null == block || eBlockState.NOMAL != block.State)
+					if(null == block || eBlockState.NONE != block.State)
 						continue;
 					
 					int newY = y-1;
@@ -329,7 +329,7 @@ namespace Renvilia
 							if(null == target)
 								continue;
 							
-							if(eBlockState.NOMAL != target.State)
+							if(eBlockState.NONE != target.State)
 							{
 								++ newY;break;
 							}

@@ -24,6 +24,9 @@ namespace Renvilia
 				XmlBaseDoc bData = new XmlBaseDoc();
 				bData.LoadXmlFromText(data.text);
 				AddXml(data.name, bData);
+				// The UI text table is read through SlXmlMgr.GetUIText as well.
+				if(data.name == "string")
+					SlXmlMgr.Instance.AddTable(data.name, data.text);
 			}
 		}
 
