@@ -58,7 +58,8 @@ public class UnityAds : MonoBehaviour
 		else if ( 0 != strWebNow.CompareTo(strPrevDate) )
 		{
 			dailyCheck = true;
-			// The daily ad count resets only here. SaveDay has to be called for the date to stick.
+			// The daily ad count resets here, and again in SendItem, after the save has been loaded
+			// over it. SaveDay has to be called for the date to stick.
 			dailyCurrentCount = 0;
 		}
 	}
@@ -79,6 +80,7 @@ public class UnityAds : MonoBehaviour
 			ItemCountManager.Instance.GetBonusItemOne();
 			BonusCarPopUp.Instance.UpdateString();
 			dailyCheck = false;
+			dailyCurrentCount = 0;
 			// A new day clears the share flag, so the share reward can be earned again.
 			UiManager.Instance.boolShareCheck = false;
 		}

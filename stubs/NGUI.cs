@@ -3,6 +3,7 @@
 // its starting render queue; the grid lays its children out; nothing is drawn.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -87,7 +88,12 @@ public class UIGrid : MonoBehaviour
 
 public static class NGUITools
 {
-	public static float soundVolume = 1f;
+	// Kept in PlayerPrefs, so a later run keeps the player's choice.
+	public static float soundVolume
+	{
+		get { return PlayerPrefs.HasKey("Sound") ? float.Parse(PlayerPrefs.GetString("Sound"), CultureInfo.InvariantCulture) : 1f; }
+		set { PlayerPrefs.SetString("Sound", value.ToString(CultureInfo.InvariantCulture)); }
+	}
 
 	public static void PlaySound(AudioClip clip)
 	{

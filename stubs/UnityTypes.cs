@@ -126,7 +126,7 @@ namespace UnityEngine
 
 		public static void InitState(int seed) { s_random = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : s_random.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)s_random.NextDouble() * (max - min); }
+		public static float Range(float min, float max) { return min + s_random.Next(0, 1000001) / 1000000f * (max - min); }
 	}
 
 	/// <summary>

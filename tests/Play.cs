@@ -33,7 +33,6 @@ static class Play
 	{
 		UnityEngine.Random.InitState(seed);
 		Advertisement.result = ShowResult.Finished;
-		NGUITools.soundVolume = 1f;
 		SlXmlMgr.Instance.ChangeLang(0);
 		return new Host(TextWriter.Null);
 	}
