@@ -26,9 +26,8 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
-		public AnimationClip clip;
-		public float time;
+		internal AnimationClip clip;
+		internal float time;
 	}
 
 	public class Animation : Behaviour
@@ -49,7 +48,7 @@ namespace UnityEngine
 			get
 			{
 				int index = m_names.IndexOf(name);
-				return index < 0 ? null : new AnimationState { name = name, clip = m_clips[index] };
+				return index < 0 ? null : new AnimationState { clip = m_clips[index] };
 			}
 		}
 
@@ -92,9 +91,9 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		public string playing;
+		string m_state;
 
-		public void Play(string stateName) { playing = stateName; }
+		public void Play(string stateName) { m_state = stateName; }
 	}
 
 	public class AudioClip : Object
