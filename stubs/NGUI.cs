@@ -69,9 +69,9 @@ public class UISlider : MonoBehaviour
 
 public class UIGrid : MonoBehaviour
 {
-	public float cellWidth = 200f;
-	public float cellHeight = 200f;
-	public int maxPerLine = 4;
+	const float cellWidth = 200f;
+	const float cellHeight = 200f;
+	const int maxPerLine = 4;
 
 	// Children in name order, row by row.
 	public void Reposition()

@@ -90,7 +90,7 @@ namespace UnityEngine
 		public Transform transform { get { return m_transform; } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return m_active; } }
-		public bool activeInHierarchy { get { return m_active && (m_transform.m_parent == null || m_transform.m_parent.gameObject.activeInHierarchy); } }
+		internal bool activeInHierarchy { get { return m_active && (m_transform.m_parent == null || m_transform.m_parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value)
 		{
@@ -214,7 +214,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> s_objects = new List<GameObject>();
 		static readonly List<Object> s_destroy = new List<Object>();
-		static readonly List<KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>> s_invokes = new List<KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>>();
+		static readonly List<(float time, MonoBehaviour target, string method)> s_invokes = new List<(float time, MonoBehaviour target, string method)>();
 		static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
 
 		public static IList<GameObject> objects { get { return s_objects.AsReadOnly(); } }
@@ -228,11 +228,11 @@ namespace UnityEngine
 			ForEach(objs, b => Call(b, "Update"));
 			foreach(var invoke in s_invokes.ToArray())
 			{
-				if(invoke.Key > Time.time + 0.0001f)
+				if(invoke.time > Time.time + 0.0001f)
 					continue;
 				s_invokes.Remove(invoke);
-				if(invoke.Value.Key)
-					Call(invoke.Value.Key, invoke.Value.Value);
+				if(invoke.target)
+					Call(invoke.target, invoke.method);
 			}
 			foreach(GameObject go in objs)
 				if(go && go.activeInHierarchy)
@@ -269,7 +269,7 @@ namespace UnityEngine
 
 		internal static void AddInvoke(MonoBehaviour b, string method, float time)
 		{
-			s_invokes.Add(new KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>(Time.time + time, new KeyValuePair<MonoBehaviour, string>(b, method)));
+			s_invokes.Add((Time.time + time, b, method));
 		}
 
 		internal static Object Find(Type type)
