@@ -30,7 +30,6 @@ namespace UnityEngine
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Math.Clamp(t, 0f, 1f); }
 		internal static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		internal static Vector3 Unscale(Vector3 a, Vector3 b) { return new Vector3(a.x / b.x, a.y / b.y, a.z / b.z); }
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Rect
@@ -183,7 +182,6 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) { Data.ints[key] = value; Write(); }
 		public static void SetString(string key, string value) { Data.strings[key] = value; Write(); }
-		public static void DeleteAll() { s_store = new Store(); Write(); }
 	}
 
 	/// <summary>The public fields of [Serializable] classes, through System.Text.Json.</summary>

@@ -17,7 +17,6 @@ static class Play
 	public static Host Start(int seed = 1)
 	{
 		PlayerPrefs.path = null;
-		PlayerPrefs.DeleteAll();
 		return Resume(seed);
 	}
 

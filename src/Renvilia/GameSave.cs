@@ -134,6 +134,7 @@ namespace Renvilia
 
 					ItemCountManager.Instance.UpdateString();
 					BunnyTown.Instance.UpdateString();
+					AppManager.Instance.CheckOn();
 				}
 			}
 			else
