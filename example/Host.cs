@@ -75,10 +75,10 @@ public class Host
 	{
 		GameObject target = ScrollHandler.Instance.gameObject;
 		Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
-		target.SendMessage("OnPress");
+		target.SendMessage("OnPress", true);
 		Input.mousePosition = Input.mousePosition + move;
 		target.SendMessage("OnDrag");
-		target.SendMessage("OnPress");
+		target.SendMessage("OnPress", false);
 	}
 
 	void Tap(int index)

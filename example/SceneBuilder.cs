@@ -128,7 +128,7 @@ public static class SceneBuilder
 		slots.m_slotTransPositions = new Transform[16];
 		for(int i = 0; i < 16; ++i)
 		{
-			slots.m_slotTransPositions[i] = Child(slots.m_transSlotPanel.gameObject, string.Format("{0}{1}", i % 4, i / 4)).transform;
+			slots.m_slotTransPositions[i] = Child(slots.m_transSlotPanel.gameObject, string.Format("{0}{1}", i / 4, i % 4)).transform;
 			slots.m_slotTransPositions[i].localPosition = new Vector3(i % 4 * 100f, i / 4 * 100f, 0f);
 		}
 		EffectManager effects = Add<EffectManager>(direct.gameObject);

@@ -7,9 +7,9 @@ public class BgmManager : Renvilia.BaseManager<BgmManager> {
 
     void Update()
     {
-        // Whenever nothing is playing and BGM is on, a random track starts, so tracks follow one
-        // another.
-        if(!m_audioSource.isPlaying)
+        // Whenever nothing is playing or paused and BGM is on, a random track starts, so tracks
+        // follow one another.
+        if(!m_audioSource.isPlaying && !m_isPaused)
         {
             if(Renvilia.SoundManager.Instance.IsBGM)
                 OnBgm(Random.Range(0, m_audioClips.Length));
@@ -37,7 +37,10 @@ public class BgmManager : Renvilia.BaseManager<BgmManager> {
         if (Renvilia.SoundManager.Instance.IsBGM)
         {
             if (m_isPaused == true)
+            {
+                m_isPaused = false;
                 m_audioSource.UnPause();
+            }
             else
                 OnBgm(Random.Range(0, m_audioClips.Length));
         }

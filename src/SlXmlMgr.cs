@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -158,12 +159,12 @@ public class SlXmlMgr
 	/// </summary>
 	public float GetFloatByIndex(string tableName, string nodeName, int index)
 	{
-		return  Convert.ToSingle(GetStringByIndex(tableName, nodeName, index));
+		return  Convert.ToSingle(GetStringByIndex(tableName, nodeName, index), CultureInfo.InvariantCulture);
 	}
 	
 	public float GetFloat(string tableName, string nodeName, int key)
 	{
-		return  Convert.ToSingle(GetString(tableName, nodeName, key));
+		return  Convert.ToSingle(GetString(tableName, nodeName, key), CultureInfo.InvariantCulture);
 	}
 	
 	public int GetIntByIndex(string tableName, string nodeName, int index)
@@ -213,6 +214,8 @@ public class SlXmlMgr
 	{
 		tableName = tableName.ToLower();
 		
+		if(!tablesList.ContainsKey(tableName))
+			return null;
 		List<XmlNode> list = tablesList[tableName];
 		// An index past the end gives null.
 		if(list == null || list.Count <= index)

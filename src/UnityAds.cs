@@ -103,7 +103,7 @@ public class UnityAds : MonoBehaviour
 
 		public void IncreaseCount()
 		{
-			if( dailyCurrentCount < dailyCount)
+			if( dailyCurrentCount < dailyCount && Advertisement.IsReady("rewardedVideo"))
 			{
 				dailyCurrentCount ++;
 				UnityAD_Button();
@@ -128,8 +128,7 @@ public class UnityAds : MonoBehaviour
 
 		public void ShowRewardedAd()
 		{
-			// If no ad is ready, nothing is shown, yet IncreaseCount has already used up one of
-			// the day's views.
+			// If no ad is ready, nothing is shown.
 			if (Advertisement.IsReady("rewardedVideo"))
 			{
 				var options = new ShowOptions {resultCallback = HandleShowResult1};

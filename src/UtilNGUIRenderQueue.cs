@@ -75,8 +75,8 @@ public class UtilNGUIRenderQueue : MonoBehaviour
 			foreach (Renderer ren in renderers)
 			{
 				// Each renderer gets its own material copy, so changing the queue leaves other
-				// users of the shared material untouched. Every call makes new copies.
-				var m = (ren.sharedMaterial = Instantiate(ren.sharedMaterial) as Material);
+				// users of the shared material untouched. The copy is made once and reused.
+				var m = ren.material;
 				// E.g. a base of 3000 with _renderQueue 2 gives 3002.
 				m.renderQueue = q + this._renderQueue;
 			}

@@ -209,11 +209,26 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public int renderQueue = 3000;
+		internal Renderer m_owner;
 	}
 
 	public class Renderer : Behaviour
 	{
 		public Material sharedMaterial;
+
+		// This renderer's own copy of its material, made on first use.
+		public Material material
+		{
+			get
+			{
+				if(sharedMaterial.m_owner != this)
+				{
+					sharedMaterial = Instantiate(sharedMaterial);
+					sharedMaterial.m_owner = this;
+				}
+				return sharedMaterial;
+			}
+		}
 	}
 
 	public class Mesh : Object

@@ -86,7 +86,8 @@ namespace Renvilia
 			{
 				GameFile data = JsonUtility.FromJson<GameFile>(PlayerPrefs.GetString(Static._saveName));
 
-				// A save that is not mid-game is left unapplied, and no new game is started.
+				// The board is restored only from a save made mid-game. Progress, counts and settings
+				// are restored from every save, and without a game in progress a new one starts.
 				PlayManager.Data playData = JsonUtility.FromJson<PlayManager.Data>(data.strPlayManager);
 				if(true == playData.m_isPlaying)
 				{
@@ -106,35 +107,40 @@ namespace Renvilia
 
 					RememberBlocksManager.Instance.Init();
 					RememberBlocksManager.Instance.Remembers = data.remember;
+				}
 
-					GameStartManager.Instance.bestScore = data.bestScore;
-					GameStartManager.Instance.currentScore = data.currentScore;
-					GameStartManager.Instance.currentSelectStage = data.currentStage;
-					GameStartManager.Instance.clearStage = data.clearStage;
-					ItemCountManager.Instance.returnCount = data.returnCount;
-					ItemCountManager.Instance.upgradeCount = data.upgradeCount;
-					ItemCountManager.Instance.clearCount = data.cleanCount;
-					ItemCountManager.Instance.breakCount = data.breakCount;
-					BunnyTown.Instance.haveCarrot = data.haveCarrot;
-					BunnyTown.Instance.giftPoint = data.haveGiftPoint;
-					UnityAds.Instance.dailyCurrentCount = data.adsViewCount;
-					GameStartManager.Instance.clearStageNum = data.clearStageNum;
-					FrontAdsManager.Instance.buyAds = data.buyAds;
+				GameStartManager.Instance.bestScore = data.bestScore;
+				GameStartManager.Instance.currentScore = data.currentScore;
+				GameStartManager.Instance.currentSelectStage = data.currentStage;
+				GameStartManager.Instance.clearStage = data.clearStage;
+				ItemCountManager.Instance.returnCount = data.returnCount;
+				ItemCountManager.Instance.upgradeCount = data.upgradeCount;
+				ItemCountManager.Instance.clearCount = data.cleanCount;
+				ItemCountManager.Instance.breakCount = data.breakCount;
+				BunnyTown.Instance.haveCarrot = data.haveCarrot;
+				BunnyTown.Instance.giftPoint = data.haveGiftPoint;
+				UnityAds.Instance.dailyCurrentCount = data.adsViewCount;
+				GameStartManager.Instance.clearStageNum = data.clearStageNum;
+				FrontAdsManager.Instance.buyAds = data.buyAds;
 
-					GameStartManager.Instance.tutorialCheck = data.tutorialCheck;
+				GameStartManager.Instance.tutorialCheck = data.tutorialCheck;
 
-					AppManager.Instance.currentSet = data.lang;
-					UiManager.Instance.boolReview = data.reviewCheck;
-					UiManager.Instance.boolShareCheck = data.shareCheck;
+				AppManager.Instance.currentSet = data.lang;
+				UiManager.Instance.boolReview = data.reviewCheck;
+				UiManager.Instance.boolShareCheck = data.shareCheck;
 
 
-					// Displays are refreshed after every value is restored.
-					FrontAdsManager.Instance.CheckBuyAds();
-					GameStartManager.Instance.UpdateString();
+				// Displays are refreshed after every value is restored.
+				FrontAdsManager.Instance.CheckBuyAds();
+				GameStartManager.Instance.UpdateString();
 
-					ItemCountManager.Instance.UpdateString();
-					BunnyTown.Instance.UpdateString();
-					AppManager.Instance.CheckOn();
+				ItemCountManager.Instance.UpdateString();
+				BunnyTown.Instance.UpdateString();
+				AppManager.Instance.CheckOn();
+
+				if(false == playData.m_isPlaying)
+				{
+					GameStart.Instance.Play();
 				}
 			}
 			else

@@ -62,11 +62,10 @@ namespace Renvilia
 		#endregion
 		#region callback function
 		// Press, Drag 는 화면터치를 이용한 스와이프 조작
-		void OnPress()
+		void OnPress(bool isPressed)
 		{
-			// The first press starts tracking; the next press call (release) clears the state so
-			// another swipe can be read.
-			if(false == m_isClicked)
+			// A press starts tracking; its release clears the state so another swipe can be read.
+			if(true == isPressed)
 			{
 				if(true == BaseInstance<EventCountManager>.Instance.IsEvent())
 					return;
@@ -88,6 +87,9 @@ namespace Renvilia
 		void OnDrag()
 		{
 			if(m_isScrollResult)
+				return;
+
+			if(false == m_isClicked)
 				return;
 
 			if(InstanceAvatar.Get<EventCountManager>().IsEvent())

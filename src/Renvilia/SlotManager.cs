@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 namespace Renvilia
 {
@@ -18,12 +19,12 @@ namespace Renvilia
 			Vector3 originalPos = m_transSlotPanel.localPosition;
 			// Expects "x,y,z" under slot{size}_position. A missing or short value throws here.
 			string[] data = doc.GetString(string.Format("slot{0}_position", squareSize), "DATA").Split(new char[]{','});
-			originalPos.x = float.Parse(data[0]);
-			originalPos.y = float.Parse(data[1]);
-			originalPos.z = float.Parse(data[2]);
+			originalPos.x = float.Parse(data[0], CultureInfo.InvariantCulture);
+			originalPos.y = float.Parse(data[1], CultureInfo.InvariantCulture);
+			originalPos.z = float.Parse(data[2], CultureInfo.InvariantCulture);
 			m_transSlotPanel.localPosition = originalPos;
 			
-			float scale = float.Parse(doc.GetString(string.Format("slot{0}_scale", squareSize), "DATA"));
+			float scale = float.Parse(doc.GetString(string.Format("slot{0}_scale", squareSize), "DATA"), CultureInfo.InvariantCulture);
 			m_transSlotPanel.localScale = new Vector3(scale, scale, 1.0f);
 
             // 사이즈에 따른 활성화
@@ -43,9 +44,8 @@ namespace Renvilia
 				}
 				
 				item.gameObject.SetActive(true);
-				// Stored as [col, row], so GetPosition's [y, x] read lines y up with the column
-				// digit.
-				m_positions[col, row] = item;				
+				// Stored as [row, col], so GetPosition's [y, x] reads row y, column x.
+				m_positions[row, col] = item;				
 			}
 		}
 		

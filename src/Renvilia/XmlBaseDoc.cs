@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Xml;
 
 namespace Renvilia
@@ -143,7 +144,7 @@ namespace Renvilia
 
             if (_dataS[keyStr]._dataS.ContainsKey(secondKey))
             {
-                float.TryParse(_dataS[keyStr]._dataS[secondKey], out resultValue);
+                float.TryParse(_dataS[keyStr]._dataS[secondKey], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out resultValue);
             }
 
 
@@ -258,12 +259,12 @@ namespace Renvilia
 			
 			string t_path = path;
 			// Everything before the last '/' is the folder, e.g. "Save/a/data.xml" creates
-			// "Save/a" if needed.
+			// "Save/a" if needed. A name without a folder is saved in the working folder.
 			int is_dir = t_path.LastIndexOf ('/');
 			if(0 <= is_dir)
 				t_path = t_path.Remove(is_dir);
 			
-			if(Directory.Exists(t_path) == false)
+			if(0 < is_dir && Directory.Exists(t_path) == false)
 			{
 				Directory.CreateDirectory(t_path);
 			}
