@@ -124,7 +124,6 @@ namespace Renvilia
 			BlockManager.Instance.MaxBlockType = Type;
 			ActAni("block_create");
 
-			int size = StageManager.Instance.currStage.m_slotSize;
 			if(BunnyTown.Instance.haveCarrot < BunnyTown.Instance.haveCarrotMax)
 				BunnyTown.Instance.GetCarrot();
 
@@ -151,8 +150,6 @@ namespace Renvilia
 			Type = type;
 			BlockManager.Instance.MaxBlockType = Type;
 			ActAni("block_create");
-
-			int size = StageManager.Instance.currStage.m_slotSize;
 
 			GameStartManager.Instance.blockType = Type;
 			GameStartManager.Instance.CheckIcreaseType();

@@ -201,7 +201,7 @@ namespace Renvilia
 			}
 			else
 			{
-				newBlock = (Instantiate(m_prefBlock) as GameObject).GetComponent<Block>();
+				newBlock = Instantiate(m_prefBlock).GetComponent<Block>();
 				Renvilia.Help.SetParent(newBlock.transform, m_blockParent, Renvilia.Help.eSetAttachType.INIT);
 			}
 			
@@ -231,7 +231,6 @@ namespace Renvilia
 		/// </summary>
 		public void ClearBlock(bool remove = false)
 		{
-			int squareSize = BaseInstance<StageManager>.Instance.currStage.m_slotSize;
 			foreach (Block item in m_activeBlocks.ToArray())
 			{
 				Point point = BaseInstance<PlayManager>.Instance.ChangeToPoint(item.Index);

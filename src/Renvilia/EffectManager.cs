@@ -51,7 +51,7 @@ namespace Renvilia
 			// and not the key passed in.
 			if (m_dicEffects.ContainsKey(name))
 			{
-				GameObject instance = GameObject.Instantiate(m_dicEffects[name]) as GameObject;;
+				GameObject instance = GameObject.Instantiate(m_dicEffects[name]);
 				return instance;
 			}
 			return null;

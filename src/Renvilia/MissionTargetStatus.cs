@@ -52,7 +52,7 @@ namespace Renvilia
 			
 			Block block = BlockManager.Instance.PrefBlock.GetComponent<Block>();
 			// The name text index is the prefab's base index plus the goal grade.
-			m_labelTargetName.text = SlXmlMgr.Instance.GetUIText((int)block.m_stringNameIndex + Block.GetGrade(StageManager.Instance.currStage.m_maxType));
+			m_labelTargetName.text = SlXmlMgr.Instance.GetUIText(block.m_stringNameIndex + Block.GetGrade(StageManager.Instance.currStage.m_maxType));
 		}
 		#endregion
 	} // class MissionTargetStatus : MonoBehaviour

@@ -36,7 +36,7 @@ namespace Renvilia
 				// Types double each step: with goal 2048 this makes 11 entries (2, 4, ... 2048).
 				for(long i=2; i<=maxTypeOfStage; i*=2)
 				{
-					GameObject go = Object.Instantiate(BlockManager.Instance.PrefBlock) as GameObject;
+					GameObject go = Object.Instantiate(BlockManager.Instance.PrefBlock);
 					// The zero-padded name keeps children in numeric order when the grid sorts by
 					// name.
 					go.name = string.Format("{0:00,000,000,000}", i);

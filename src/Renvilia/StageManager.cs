@@ -39,7 +39,7 @@ namespace Renvilia
 				return;
 			}
 			
-			GameObject go = GameObject.Instantiate(m_dicStages[objectName]) as GameObject;
+			GameObject go = GameObject.Instantiate(m_dicStages[objectName]);
 			
 			m_currStage = go.GetComponent<Stage>();
 			m_currStage.Init(); // 맨처음 히스토리
