@@ -36,10 +36,10 @@ public class BunnyRound : Renvilia.BaseInstance<BunnyRound>
 
 		// Depth rises from 0 at the top edge towards the height at the bottom edge, so lower
 		// bunnies draw in front. It is clamped at 0 above the top.
-		int min = (int)(m_transPositions[(int)ePosition.TOP].localPosition.y - m_transPositions[(int)ePosition.BOTTOM].localPosition.y);
+		int height = (int)(m_transPositions[(int)ePosition.TOP].localPosition.y - m_transPositions[(int)ePosition.BOTTOM].localPosition.y);
 		int curr = (int)(localPos.y - m_transPositions[(int)ePosition.BOTTOM].localPosition.y);
 
-		depth = min - curr;
+		depth = height - curr;
 
 		if(0 > depth)
 		{

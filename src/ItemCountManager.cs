@@ -168,23 +168,23 @@ public class ItemCountManager : MonoBehaviour {
 		}
 		else if( rand >= 51 && rand <= 75)
 		{
-			int count1 = UnityEngine.Random.Range(1, 3);
-			breakCount += count1;
-			itemCount = count1;
+			int count = UnityEngine.Random.Range(1, 3);
+			breakCount += count;
+			itemCount = count;
 			itemnum = 2;
 		}
 		else if( rand >= 76 && rand <= 90)
 		{
-			int count2 = UnityEngine.Random.Range(1, 3);
-			clearCount += count2;
-			itemCount = count2;
+			int count = UnityEngine.Random.Range(1, 3);
+			clearCount += count;
+			itemCount = count;
 			itemnum = 3;
 		}
 		else if( rand >= 91 )
 		{
-			int count3 = UnityEngine.Random.Range(1, 3);
-			upgradeCount += count3;
-			itemCount = count3;
+			int count = UnityEngine.Random.Range(1, 3);
+			upgradeCount += count;
+			itemCount = count;
 			itemnum = 4;
 		}
 		UpdateString();
@@ -220,23 +220,23 @@ public class ItemCountManager : MonoBehaviour {
 		}
 		else if( rand >= 51 && rand <= 75)
 		{
-			int count1= 1;
-			breakCount += count1;
-			itemCount = count1;
+			int count = 1;
+			breakCount += count;
+			itemCount = count;
 			itemnum = 2;
 		}
 		else if( rand >= 76 && rand <= 90)
 		{
-			int count2 = 1;
-			clearCount += count2;
-			itemCount = count2;
+			int count = 1;
+			clearCount += count;
+			itemCount = count;
 			itemnum = 3;
 		}
 		else if( rand >= 91 )
 		{
-			int count3 = 1;
-			upgradeCount += count3;
-			itemCount = count3;
+			int count = 1;
+			upgradeCount += count;
+			itemCount = count;
 			itemnum = 4;
 		}
 		UpdateString();

@@ -253,8 +253,8 @@ public class SlXmlMgr
 		foreach (XmlNode node in list)
 		{
 			// Rows match on the trimmed Name text exactly, and the first match wins.
-			XmlNode nodeName1 = node.SelectSingleNode("Name");
-			if(nodeName1.InnerText.Trim() == name)
+			XmlNode nameNode = node.SelectSingleNode("Name");
+			if(nameNode.InnerText.Trim() == name)
 			{
 				XmlNode valueNode = node.SelectSingleNode(nodeName);
 				

@@ -131,7 +131,7 @@ public class UnityAds : MonoBehaviour
 			// If no ad is ready, nothing is shown.
 			if (Advertisement.IsReady("rewardedVideo"))
 			{
-				var options = new ShowOptions {resultCallback = HandleShowResult1};
+				var options = new ShowOptions {resultCallback = HandleShowResult};
 				Advertisement.Show("rewardedVideo", options);
 			}
 			else
@@ -142,7 +142,7 @@ public class UnityAds : MonoBehaviour
 
 
 
-		private void HandleShowResult1(ShowResult result)
+		private void HandleShowResult(ShowResult result)
 		{
 			switch (result)
 			{

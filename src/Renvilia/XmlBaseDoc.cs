@@ -240,31 +240,28 @@ namespace Renvilia
 				XmlNode ch = doc.CreateElement(node);
 				rn.AppendChild(ch);
 				
-				// default table
-				XmlNode id1 = doc.CreateElement(id);
-				id1.InnerText = key;
+				XmlNode idNode = doc.CreateElement(id);
+				idNode.InnerText = key;
 				
-				// condition
-				XmlNode condition = doc.CreateElement(desc);
-				condition.InnerText = GetString(key, desc);
+				XmlNode descNode = doc.CreateElement(desc);
+				descNode.InnerText = GetString(key, desc);
 				
-				// rule
-				XmlNode rule = doc.CreateElement(data);
-				rule.InnerText = GetString(key, data);
+				XmlNode dataNode = doc.CreateElement(data);
+				dataNode.InnerText = GetString(key, data);
 				
-				ch.AppendChild(id1);
-				ch.AppendChild(condition);
-				ch.AppendChild(rule);
+				ch.AppendChild(idNode);
+				ch.AppendChild(descNode);
+				ch.AppendChild(dataNode);
 			}
 			
 			string t_path = path;
 			// Everything before the last '/' is the folder, e.g. "Save/a/data.xml" creates
 			// "Save/a" if needed. A name without a folder is saved in the working folder.
-			int is_dir = t_path.LastIndexOf ('/');
-			if(0 <= is_dir)
-				t_path = t_path.Remove(is_dir);
+			int lastSlash = t_path.LastIndexOf ('/');
+			if(0 <= lastSlash)
+				t_path = t_path.Remove(lastSlash);
 			
-			if(0 < is_dir && Directory.Exists(t_path) == false)
+			if(0 < lastSlash && Directory.Exists(t_path) == false)
 			{
 				Directory.CreateDirectory(t_path);
 			}
